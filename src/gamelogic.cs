@@ -161,6 +161,7 @@ public class gamelogic : MonoBehaviour
 	public void SignOut()
 	{
 		PlayGamesPlatform.Instance.SignOut();			
+		auth=false;
 	}
 	
 	public void SignIn()
@@ -327,6 +328,7 @@ public class gamelogic : MonoBehaviour
 
 				toolsHelper.DiscardEnemy();
 				toolsHelper.EndTurn(false,false);
+				disCardAI=-1;
 
 				canDoActions=true;
 				toolsHelper.Refill(0);
@@ -337,6 +339,7 @@ public class gamelogic : MonoBehaviour
 			if(playCardAI>-1 && cardMoveStartAI+waitTime<Time.time && !canDoActions)
 			{
 				toolsHelper.PlayCardEnemy();
+				playCardAI=-1;
 				Debug.Log("enemy play");
 				if(wonPlayer==false && wonEnemy==false)
 				{

@@ -481,6 +481,8 @@ namespace UnityEngine
 		public static void Start(string name)
 		{
 			objects.Clear();
+			levelToLoad = null;
+			GUI.tap = null;
 			GUI.drawn.Clear();
 			Time.time = 0f;
 			Load(name);

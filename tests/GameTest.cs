@@ -27,6 +27,32 @@ public abstract class GameTest
 	}
 
 	/// <summary>
+	/// Starts the game and a skirmish from the main menu, run until the board has faded in.
+	/// </summary>
+	protected static gamelogic StartSkirmish()
+	{
+		gamelogic game = StartGame();
+		Tap("Skirmish");
+		Engine.Run(2f);
+		return game;
+	}
+
+	protected static int Card(gamelogic game, string name)
+	{
+		return game.toolsHelper.Cards.FindIndex(c => c.NewName == name);
+	}
+
+	/// <summary>
+	/// Puts the card of that name in the player's first slot and shows it.
+	/// </summary>
+	protected static int Deal(gamelogic game, string name)
+	{
+		game.handPlayer[0] = Card(game, name);
+		Engine.Frame();
+		return game.handPlayer[0];
+	}
+
+	/// <summary>
 	/// Taps the first button whose text begins so and runs one frame.
 	/// </summary>
 	protected static void Tap(string button)
