@@ -39,9 +39,7 @@ public class MenuInterface : MonoBehaviour
 		}
 		if(Button(2, 5, 4, "Campaign"))
 		{
-			Game.enemyID=Game.enemyHighestUnlocked;
-			if(Game.enemyID>Game.toolsHelper.Campaigns.Count-1)
-				Game.enemyID=Game.toolsHelper.Campaigns.Count-1;
+			Game.enemyID=HighestOpponent();
 			Game.nextMenu=5;
 			Game.FadeOutStart();
 		}
@@ -72,16 +70,12 @@ public class MenuInterface : MonoBehaviour
 
 	void OpponentChoice()
 	{
-		int highest=Game.enemyHighestUnlocked;
-		if(highest>Game.toolsHelper.Campaigns.Count-1)
-			highest=Game.toolsHelper.Campaigns.Count-1;
-
 		Label(2, Game.toolsHelper.Campaigns[Game.enemyID].nameLeader);
 		Label(3, Game.toolsHelper.Campaigns[Game.enemyID].nameColony);
 
 		if(Button(1, 5, 2, "<") && Game.enemyID>0)
 			Game.enemyID--;
-		if(Button(5, 5, 2, ">") && Game.enemyID<highest)
+		if(Button(5, 5, 2, ">") && Game.enemyID<HighestOpponent())
 			Game.enemyID++;
 		if(Button(2, 8, 4, "Play"))
 		{
@@ -199,6 +193,16 @@ public class MenuInterface : MonoBehaviour
 			Game.SaveInt(saveName, bonus);
 			Game.SoomlaUpdate();
 		}
+	}
+
+	/// <summary>
+	/// The highest unlocked opponent, at most the last campaign.
+	/// </summary>
+	int HighestOpponent()
+	{
+		if(Game.enemyHighestUnlocked>Game.toolsHelper.Campaigns.Count-1)
+			return Game.toolsHelper.Campaigns.Count-1;
+		return Game.enemyHighestUnlocked;
 	}
 
 	string Cost(cardClass card)

@@ -2,10 +2,11 @@ using Xunit;
 
 public class RuleTests : GameTest
 {
-	readonly gamelogic game = StartSkirmish();
+	readonly gamelogic game;
 
 	public RuleTests()
 	{
+		game = StartSkirmish();
 		game.tower = game.enemytower = 10;
 		game.towerMax = game.enemytowerMax = 50;
 		game.walls = game.enemywalls = 0;
