@@ -33,16 +33,24 @@ namespace Soomla.Store
 		{
 		}
 
+		/// <summary>
+		/// Where the balance is kept in PlayerPrefs.
+		/// </summary>
+		string BalanceKey
+		{
+			get { return "balance." + ItemId; }
+		}
+
 		public int GetBalance()
 		{
-			int balance = PlayerPrefs.GetInt("balance." + ItemId);
+			int balance = PlayerPrefs.GetInt(BalanceKey);
 			Console.Error.WriteLine("store: " + ItemId + " balance " + balance);
 			return balance;
 		}
 
 		internal void Add(int amount)
 		{
-			PlayerPrefs.SetInt("balance." + ItemId, PlayerPrefs.GetInt("balance." + ItemId) + amount);
+			PlayerPrefs.SetInt(BalanceKey, PlayerPrefs.GetInt(BalanceKey) + amount);
 		}
 	}
 
