@@ -145,7 +145,7 @@ public class gamelogic : MonoBehaviour
 	/// </summary>
 	public float alpha = 1.1f;
 	private float fadeDir = -1f;
-	private float fadeSpeed = 0.02f;
+	private float fadeSpeed = 1.2f;
 	private int drawDepth = -1000;
 
 	public bool fadeIn;
@@ -595,9 +595,8 @@ public class gamelogic : MonoBehaviour
 		{
 			GUI.color =new Color (0, 0, 0, alpha);
 			GUI.DrawTexture (new Rect(0,0,sW,sH), white, ScaleMode.StretchToFill);
-			// OnGUI runs several times per frame (layout and repaint), so the fade advances per
-			// GUI event, not per frame.
-			alpha += fadeDir * fadeSpeed;			
+			// The fade advances once a frame, in the repaint, by the frame's time.
+			if(Event.current.type==EventType.Repaint){alpha += fadeDir * fadeSpeed * Time.deltaTime;}			
 			if(alpha < 0.01f)
 				fadeIn=false;
 		}
@@ -606,7 +605,7 @@ public class gamelogic : MonoBehaviour
 		{
 			GUI.color =new Color (0, 0, 0, alpha);
 			GUI.DrawTexture (new Rect(0,0,sW,sH), white, ScaleMode.StretchToFill);
-			alpha += fadeDir * fadeSpeed;	
+			if(Event.current.type==EventType.Repaint){alpha += fadeDir * fadeSpeed * Time.deltaTime;}	
 			// The menu switch and any restart happen while the screen is fully black, then it
 			// fades back in.
 			if(alpha > 1.0f)

@@ -9,7 +9,7 @@ public class intro : MonoBehaviour
 
 	public float alpha = 1.1f;
 	private float fadeDir = -1f;
-	private float fadeSpeed = 0.02f;
+	private float fadeSpeed = 1.2f;
 
 	public bool fadeIn;
 	public bool fadeWait;
@@ -53,7 +53,7 @@ public class intro : MonoBehaviour
 		{
 			GUI.color =new Color (0, 0, 0, alpha);
 			GUI.DrawTexture (new Rect(0,0,sW,sH), white, ScaleMode.StretchToFill);
-			alpha += fadeDir * fadeSpeed;			
+			if(Event.current.type==EventType.Repaint){alpha += fadeDir * fadeSpeed * Time.deltaTime;}			
 			if(alpha < 0.01f)
 			{
 				fadeIn=false;
@@ -74,7 +74,7 @@ public class intro : MonoBehaviour
 
 			if(fadeWaitTime+1f<Time.time)
 			{
-				alpha += fadeDir * fadeSpeed;	
+				if(Event.current.type==EventType.Repaint){alpha += fadeDir * fadeSpeed * Time.deltaTime;}	
 				if(alpha > 1.0f)
 				{
 					fadeOut=false;

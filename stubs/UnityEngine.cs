@@ -261,6 +261,7 @@ namespace UnityEngine
 	{
 		public static float time { get; internal set; }
 		public static float timeSinceLevelLoad { get; internal set; }
+		public static float deltaTime { get { return Engine.frameTime; } }
 	}
 
 	public static class Random
@@ -401,6 +402,22 @@ namespace UnityEngine
 		}
 	}
 
+	public enum EventType
+	{
+		Layout,
+		Repaint
+	}
+
+	/// <summary>
+	/// The GUI event OnGUI is called for.
+	/// </summary>
+	public class Event
+	{
+		public static readonly Event current = new Event();
+
+		public EventType type;
+	}
+
 	/// <summary>
 	/// Immediate-mode GUI. The first OnGUI pass of a frame is the layout, in which a tap the host
 	/// delivers is taken; the second is the repaint, whose draws are recorded.
@@ -410,7 +427,6 @@ namespace UnityEngine
 		public static GUISkin skin;
 		public static Color color = new Color(1f, 1f, 1f);
 
-		internal static bool repaint;
 		internal static string tap;
 		internal static readonly List<string> drawn = new List<string>();
 
@@ -435,7 +451,7 @@ namespace UnityEngine
 		public static bool Button(Rect position, string text, GUIStyle style)
 		{
 			Draw("button " + text);
-			if (repaint || tap != text)
+			if (Event.current.type == EventType.Repaint || tap != text)
 				return false;
 			tap = null;
 			return true;
@@ -443,7 +459,7 @@ namespace UnityEngine
 
 		static void Draw(string what)
 		{
-			if (repaint)
+			if (Event.current.type == EventType.Repaint)
 				drawn.Add(what);
 		}
 	}
@@ -510,10 +526,10 @@ namespace UnityEngine
 		{
 			CallAll("FixedUpdate");
 			CallAll("Update");
-			GUI.repaint = false;
+			Event.current.type = EventType.Layout;
 			CallAll("OnGUI");
 			GUI.tap = null;
-			GUI.repaint = true;
+			Event.current.type = EventType.Repaint;
 			GUI.drawn.Clear();
 			CallAll("OnGUI");
 			Time.time += frameTime;
