@@ -55,14 +55,14 @@ public class tools : MonoBehaviour {
         Cards.Add(new cardClass { NewName="Penance Dome", OldName="Ruby", Description="+5 colony",          Frequency=2,techCost=3,Colour="Blue",Artwork="cards/42",utilAddcolonyToSelf=5});
         Cards.Add(new cardClass { NewName="Sheol shield", OldName="tech Spear", Description="5 damage to enemy colony",       Frequency=1,techCost=4,Colour="Blue",Artwork="cards/43",utilDamagecolonyToEnemy=5});
         Cards.Add(new cardClass { NewName="Cryoskin", OldName="Power Burn", Description="5 damage to your colony, +2 Lab",          Frequency=1,techCost=3,Colour="Blue",Artwork="cards/44",utilAddLabToSelf=2,utilDamagecolonyToSelf=5});
-        Cards.Add(new cardClass { NewName="Antigensizer", OldName="Harmonic Vibe", Description="+1 Lab, +3 colony, +3 shield",       Frequency=1,techCost=7,Colour="Blue",Artwork="cards/45",utilAddLabToSelf=1,utilAddcolonyToSelf=1,utilAddshieldoSelf=3});
+        Cards.Add(new cardClass { NewName="Antigensizer", OldName="Harmonic Vibe", Description="+1 Lab, +3 colony, +3 shield",       Frequency=1,techCost=7,Colour="Blue",Artwork="cards/45",utilAddLabToSelf=1,utilAddcolonyToSelf=3,utilAddshieldoSelf=3});
         Cards.Add(new cardClass { NewName="Myoconnector", OldName="Parity", Description="All player's Lab equals, the highest player's Lab",          Frequency=1,techCost=7,Colour="Blue",Artwork="cards/46",utilParity=true});
         Cards.Add(new cardClass { NewName="Antigensorg", OldName="Emerald", Description="+8 colony",          Frequency=2,techCost=6,Colour="Blue",Artwork="cards/47",utilAddcolonyToSelf=8});
         Cards.Add(new cardClass { NewName="Neural Display", OldName="Pearl of Wisdom", Description="+5 colony, +1 Lab",          Frequency=1,techCost=9,Colour="Blue",Artwork="cards/48",utilAddcolonyToSelf=5,utilAddLabToSelf=1});
         Cards.Add(new cardClass { NewName="Infecting Hormones", OldName="Shatterer", Description="-1 Lab. 9 damage to enemy colony",          Frequency=1,techCost=8,Colour="Blue",Artwork="cards/49",utilRemoveLabFromSelf=1,utilDamagecolonyToEnemy=9});
         Cards.Add(new cardClass { NewName="Obliterator", OldName="Crumblestone", Description="+5 colony, enemy loses 6 credits",        Frequency=1,techCost=7,Colour="Blue",Artwork="cards/50",utilAddcolonyToSelf=5,utilRemoveBrickFromEnemy=6});
         Cards.Add(new cardClass { NewName="Electro Saturation", OldName="Sapphire", Description="+11 colony",           Frequency=2,techCost=10,Colour="Blue",Artwork="cards/51",utilAddcolonyToSelf=11});
-        Cards.Add(new cardClass { NewName="Acid Ionization", OldName="Discord", Description="7 damage to all colonies, all player's Lab -1",          Frequency=1,techCost=5,Colour="Blue",Artwork="cards/52",utilRemoveshieldFromSelf=7,utilRemoveshieldFromEnemy=7,utilRemoveLabFromSelf=1,utilRemoveLabFromEnemy=1});
+        Cards.Add(new cardClass { NewName="Acid Ionization", OldName="Discord", Description="7 damage to all colonies, all player's Lab -1",          Frequency=1,techCost=5,Colour="Blue",Artwork="cards/52",utilDamagecolonyToSelf=7,utilDamagecolonyToEnemy=7,utilRemoveLabFromSelf=1,utilRemoveLabFromEnemy=1});
         Cards.Add(new cardClass { NewName="Heliostablization", OldName="Fire Ruby", Description="+6 colony, 4 damage to enemy colony",        Frequency=1,techCost=13,Colour="Blue",Artwork="cards/53",utilAddcolonyToSelf=6,utilDamagecolonyToEnemy=4});
         Cards.Add(new cardClass { NewName="Albedo Resonance", OldName="Profit's Help", Description="+7 colony, lose 10 credits",       Frequency=1,techCost=4,Colour="Blue",Artwork="cards/54",utilAddcolonyToSelf=7,utilRemoveBrickFromSelf=10});
         Cards.Add(new cardClass { NewName="Bioniprobe", OldName="Crystal Shield", Description="+8 colony, +3 shield",           Frequency=1,techCost=12,Colour="Blue",Artwork="cards/55",utilAddcolonyToSelf=8,utilAddshieldoSelf=3});
@@ -215,7 +215,7 @@ public class tools : MonoBehaviour {
             temp.Add(i);
         }
         int n = temp.Count;
-        while (n > 1) {
+        while (n > 0) {
             int k = UnityEngine.Random.Range(0, n);
             Logic.deckPlayer.Add(temp[k]);
             temp.RemoveAt(k);
@@ -227,7 +227,7 @@ public class tools : MonoBehaviour {
             temp2.Add(i);
         }
         n = temp2.Count;
-        while (n > 1) {
+        while (n > 0) {
             int k = UnityEngine.Random.Range(0, n);
             Logic.deckEnemy.Add(temp2[k]);
             temp2.RemoveAt(k);
@@ -338,7 +338,6 @@ public class tools : MonoBehaviour {
         if (Cards[Logic.handEnemy[Logic.playCardAI]].utilSpearman){
             if (Logic.enemywalls>Logic.walls){Damage(0,3);}else{Damage(0,2);}
         }
-        if (Cards[Logic.handEnemy[Logic.playCardAI]].utilCoppingtheTech && Logic.brick<Logic.enemybrick){Logic.brick=Logic.enemybrick;}
         if(Logic.tower<0){Logic.tower=0;}
         if(Logic.enemytower<0){Logic.enemytower=0;}
         if(Logic.walls<0){Logic.walls=0;}
