@@ -213,7 +213,6 @@ public class gamelogic : MonoBehaviour
 		for(int i=0;i<4;i++)
 			Sphere[i]=GameObject.Find("Sphere"+i);
 
-		nebular=GameObject.Find("nebular");
 		GameCamera=GameObject.Find("GameCamera");
 		GameCameraCam=GameCamera.GetComponent<Camera>();
 		// Stays hidden until a fade-out finishes with nextMenu set to 1.
@@ -486,7 +485,7 @@ public class gamelogic : MonoBehaviour
 		{
 			switch(id)
 			{
-			case 0:
+			case Leaderboards.WINS:
 			  Social.ReportScore (value, "LEADERBOARD_ID_0", (bool success) => { });
 			  break;
 			
@@ -494,7 +493,7 @@ public class gamelogic : MonoBehaviour
 			  Social.ReportScore (value, "LEADERBOARD_ID_1", (bool success) => { });
 			  break;
 			
-			case 2:
+			case Leaderboards.HALL:
 			  Social.ReportScore (value, "LEADERBOARD_ID_2", (bool success) => { });
 			  break;
 			}
@@ -577,7 +576,6 @@ public class gamelogic : MonoBehaviour
 	void OnGUI ()
 	{
 		GUI.skin = gsk;
-		GUIStyle myStyle = new GUIStyle();
 
 		customButton = new GUIStyle("button");
 		customBox = new GUIStyle("box");
