@@ -140,8 +140,8 @@ public class gamelogic : MonoBehaviour
 	float sX, sY;
 
 	/// <summary>
-	/// Starting above 1 keeps the screen fully black for a few steps. At 0.02 per OnGUI event,
-	/// going from 1.1 to below 0.01 takes about 55 events.
+	/// Starting above 1 keeps the screen fully black for a few frames. At 1.2 a second, going
+	/// from 1.1 to below 0.01 takes about 0.9 s.
 	/// </summary>
 	public float alpha = 1.1f;
 	private float fadeDir = -1f;
