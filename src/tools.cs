@@ -581,8 +581,7 @@ Logic.enemyHighestUnlocked++;Logic.SaveInt("enemyHighestUnlocked",Logic.enemyHig
         if(playables.Count>0){//play the first playable card
             Logic.disCardAI=-1;
             Logic.disCardAIID=-1;
-            int temp=0;
-            Logic.playCardAI=playables[temp];
+            Logic.playCardAI=playables[0];
             Logic.playCardAIID=Logic.handEnemy[Logic.playCardAI];
         }
         else{//discard the first card
@@ -598,14 +597,13 @@ Logic.enemyHighestUnlocked++;Logic.SaveInt("enemyHighestUnlocked",Logic.enemyHig
     }//end EnemyMove
     
     private void Damage(int player, int amount){//damage to walls, then tower
-        int temp=amount;
         if(player==0){//player damaged
-            if(Logic.walls>temp){Logic.walls-=temp;}
-            else{temp-=Logic.walls;Logic.walls=0;Logic.tower-=temp;}
+            if(Logic.walls>amount){Logic.walls-=amount;}
+            else{amount-=Logic.walls;Logic.walls=0;Logic.tower-=amount;}
         }
         else{//enemy damaged
-            if(Logic.enemywalls>temp){Logic.enemywalls-=temp;}
-            else{temp-=Logic.enemywalls;Logic.enemywalls=0;Logic.enemytower-=temp;}
+            if(Logic.enemywalls>amount){Logic.enemywalls-=amount;}
+            else{amount-=Logic.enemywalls;Logic.enemywalls=0;Logic.enemytower-=amount;}
         }
     }private void Damagecolony(int player, int amount){//damage to tower only
         if(player==0){//player damaged
