@@ -210,27 +210,27 @@ public class tools : MonoBehaviour {
     public void CreateDecks(){
         //create decks
         Logic.deckPlayer.Clear();
-        List<int> temp=new List<int>();
+        List<int> unshuffledPlayer=new List<int>();
         for(int i=0; i<Cards.Count; i++){
-            temp.Add(i);
+            unshuffledPlayer.Add(i);
         }
-        int n = temp.Count;
+        int n = unshuffledPlayer.Count;
         while (n > 0) {
             int k = UnityEngine.Random.Range(0, n);
-            Logic.deckPlayer.Add(temp[k]);
-            temp.RemoveAt(k);
+            Logic.deckPlayer.Add(unshuffledPlayer[k]);
+            unshuffledPlayer.RemoveAt(k);
             n--;
         }
         Logic.deckEnemy.Clear();
-        List<int> temp2=new List<int>();
+        List<int> unshuffledEnemy=new List<int>();
         for(int i=0; i<Cards.Count; i++){
-            temp2.Add(i);
+            unshuffledEnemy.Add(i);
         }
-        n = temp2.Count;
+        n = unshuffledEnemy.Count;
         while (n > 0) {
             int k = UnityEngine.Random.Range(0, n);
-            Logic.deckEnemy.Add(temp2[k]);
-            temp2.RemoveAt(k);
+            Logic.deckEnemy.Add(unshuffledEnemy[k]);
+            unshuffledEnemy.RemoveAt(k);
             n--;
         }
         //add cards to each hand
@@ -239,12 +239,12 @@ public class tools : MonoBehaviour {
         Logic.discardPlayer.Clear();
         Logic.discardEnemy.Clear();
         for(int i=0; i<4; i++){
-            int temp3=UnityEngine.Random.Range(0, Logic.deckPlayer.Count);
-            Logic.handPlayer.Add(Logic.deckPlayer[temp3]);
-            Logic.deckPlayer.RemoveAt(temp3);
-            int temp4=UnityEngine.Random.Range(0, Logic.deckEnemy.Count);
-            Logic.handEnemy.Add(Logic.deckEnemy[temp4]);
-            Logic.deckEnemy.RemoveAt(temp4);
+            int drawPlayer=UnityEngine.Random.Range(0, Logic.deckPlayer.Count);
+            Logic.handPlayer.Add(Logic.deckPlayer[drawPlayer]);
+            Logic.deckPlayer.RemoveAt(drawPlayer);
+            int drawEnemy=UnityEngine.Random.Range(0, Logic.deckEnemy.Count);
+            Logic.handEnemy.Add(Logic.deckEnemy[drawEnemy]);
+            Logic.deckEnemy.RemoveAt(drawEnemy);
         }        
     }//end createdecks
     
@@ -520,9 +520,9 @@ Logic.enemyHighestUnlocked++;Logic.SaveInt("enemyHighestUnlocked",Logic.enemyHig
                             Logic.discardPlayer.RemoveAt(n);
                         }
                     }
-                    int temp3=UnityEngine.Random.Range(0, Logic.deckPlayer.Count);
-                    Logic.handPlayer[i]=Logic.deckPlayer[temp3];
-                    Logic.deckPlayer.RemoveAt(temp3);
+                    int drawPlayer=UnityEngine.Random.Range(0, Logic.deckPlayer.Count);
+                    Logic.handPlayer[i]=Logic.deckPlayer[drawPlayer];
+                    Logic.deckPlayer.RemoveAt(drawPlayer);
                 }
             }else{
                 if (Logic.handEnemy[i]==-1){
@@ -534,9 +534,9 @@ Logic.enemyHighestUnlocked++;Logic.SaveInt("enemyHighestUnlocked",Logic.enemyHig
                             Logic.discardEnemy.RemoveAt(n);
                         }
                     }
-                    int temp4=UnityEngine.Random.Range(0, Logic.deckEnemy.Count);
-                    Logic.handEnemy[i]=Logic.deckEnemy[temp4];
-                    Logic.deckEnemy.RemoveAt(temp4);
+                    int drawEnemy=UnityEngine.Random.Range(0, Logic.deckEnemy.Count);
+                    Logic.handEnemy[i]=Logic.deckEnemy[drawEnemy];
+                    Logic.deckEnemy.RemoveAt(drawEnemy);
                 }//if
             }//if id
         }//for i
