@@ -37,7 +37,7 @@ public class cardClass
 	public int utilRemoveRecruitsFromEnemy;
 	public int utilAddcolonyToSelf;
 	public int utilAddcolonyToEnemy;
-	public int utilAddshieldoSelf;
+	public int utilAddshieldToSelf;
 	public int utilAddshieldToEnemy;
 	public int utilAddProfitToSelf;
 	public int utilAddProfitToEnemy;
